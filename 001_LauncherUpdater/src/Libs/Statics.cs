@@ -1,0 +1,8 @@
+namespace Launcher_Updater.Libs
+{
+    public class Statics
+    {
+        public static Updater mainWindow;
+        public static string DownloadUrl = string.Empty;
+    }
+}

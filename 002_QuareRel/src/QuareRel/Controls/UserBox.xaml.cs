@@ -1,0 +1,43 @@
+using System.Windows;
+using System.Windows.Controls;
+using Localization;
+
+namespace QuareRel.Controls
+{
+    public partial class UserBox : UserControl
+    {
+        public UserBox()
+        {
+            InitializeComponent();
+            ApplyLocalization();
+        }
+
+
+        public void ApplyLocalization()
+        {
+            // Blank text or the literal "Username" still counts as the placeholder; anything else
+            // is user input and is kept.
+            if (string.IsNullOrWhiteSpace(USERNAME.Text) || USERNAME.Text == "Username")
+            {
+                USERNAME.Text = StringTable.PickVariant("Username");
+            }
+        }
+
+        private void Username_GotFocus(object e, RoutedEventArgs o)
+        {
+            if (USERNAME.Text == StringTable.PickVariant("Username"))
+            {
+                USERNAME.Text = string.Empty;
+            }
+        }
+
+        private void Username_LostFocus(object e, RoutedEventArgs o)
+        {
+            // Whitespace-only input is treated as empty, so the placeholder comes back.
+            if (string.IsNullOrEmpty(USERNAME.Text) || string.IsNullOrWhiteSpace(USERNAME.Text))
+            {
+                USERNAME.Text = StringTable.PickVariant("Username");
+            }
+        }
+    }
+}
