@@ -17,7 +17,7 @@ namespace Launcher_Updater.Properties
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("GardaRio-Launcher.exe")]
+        [global::System.Configuration.DefaultSettingValueAttribute("GardaRio Launcher.exe")]
         public string LauncherExePath
         {
             get

@@ -62,7 +62,7 @@ namespace QuareRel.Controls
             // Mostrar estado de carga
             ImageHelper.LoadImageAsync(_StatusIcon, "/GardaRio Launcher;component/Resources/status_loading.png", UriKind.Relative);
             _StatusText.Text = StringTable.PickVariant("ServerStatusChecking");
-            _StatusText.Foreground = (Brush)ImageHelper.HexToBrush("AmberLight");
+            _StatusText.Foreground = (Brush)ImageHelper.HexToBrush("#FFFFBF00");
 
             // Animación de aparición
             ElementAnimator.FadeIn(this, 700);
@@ -116,7 +116,7 @@ namespace QuareRel.Controls
 
                 // Mensaje de texto y color de texto
                 _StatusText.Text = StringTable.PickVariant("ServerStatusOnline");
-                _StatusText.Foreground = (Brush)ImageHelper.HexToBrush("GreenLight");
+                _StatusText.Foreground = (Brush)ImageHelper.HexToBrush("#FF32CD32");
 
                 // Ejecutar la animación
                 ElementAnimator.FadeIn(this, 700);
@@ -132,7 +132,7 @@ namespace QuareRel.Controls
 
                 // Mensaje de texto y color de texto
                 _StatusText.Text = StringTable.PickVariant("ServerStatusOffline");
-                _StatusText.Foreground = (Brush)ImageHelper.HexToBrush("RedLight");
+                _StatusText.Foreground = (Brush)ImageHelper.HexToBrush("#FFFF4040");
 
                 // Ejecutar la animación
                 ElementAnimator.FadeIn(this, 700);

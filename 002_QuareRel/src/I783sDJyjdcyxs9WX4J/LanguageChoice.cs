@@ -1,0 +1,15 @@
+namespace I783sDJyjdcyxs9WX4J
+{
+    internal enum LanguageChoice
+    {
+        enUS,
+        zhTW,
+        brPT,
+        it,
+        zhCN,
+        jaJP,
+        frFR,
+        esES,
+        deDE
+    }
+}

@@ -1,0 +1,7 @@
+namespace QuareRel
+{
+    // The type of AppState.MainLauncher; the launcher's window is WPF, so the tests leave it unset.
+    internal class Launcher
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using I783sDJyjdcyxs9WX4J;
+using Localization;
+using QuareRel.Shared;
+using Xunit;
+
+namespace QuareRel.Tests
+{
+    public class StringTableTests
+    {
+        [Fact]
+        public void PicksTheChosenLanguageAndGivesBackAnUnknownKey()
+        {
+            Assert.Equal("Username", StringTable.PickVariant("Username"));
+            AppState.CurrentPhase = LanguageChoice.deDE;
+            try
+            {
+                Assert.Equal("Benutzername", StringTable.PickVariant("Username"));
+                Assert.Equal("1234", StringTable.PickVariant("1234"));
+            }
+            finally
+            {
+                AppState.CurrentPhase = LanguageChoice.enUS;
+            }
+        }
+    }
+}
