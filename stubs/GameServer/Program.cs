@@ -1,12 +1,14 @@
 // Stand-in for the game's web server, to try and test the launcher without it. It answers the
 // launcher's web API from the files of a data folder, read anew at each request: api/news, api/banners,
 // api/status and api/version from JSON files, where "{base}" becomes this server's address; api/login
-// against users.json; and any file below files/.
+// against users.json; game, the patch list of the files below game/; and any file below files/ and
+// game/.
 // Start: GameServer [address, default http://127.0.0.1:5080/] [data folder, default data].
 using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json.Nodes;
 using System.Threading;
@@ -69,7 +71,11 @@ namespace GameServer
                 {
                     body = Json(File.ReadAllText(DataPath(path[4..] + ".json")).Replace("{base}", baseUrl));
                 }
-                else if (path.StartsWith("files/"))
+                else if (path == "game")
+                {
+                    body = Json(PatchList(baseUrl).ToJsonString());
+                }
+                else if (path.StartsWith("files/") || path.StartsWith("game/"))
                 {
                     body = File.ReadAllBytes(DataPath(path));
                 }
@@ -95,6 +101,29 @@ namespace GameServer
         private string DataPath(string path)
         {
             return Path.Combine(dataFolder, path);
+        }
+
+        /// <summary>
+        /// Every file below game/, by its path there, with its size, last-write time and MD5 hash.
+        /// </summary>
+        private JsonArray PatchList(string baseUrl)
+        {
+            string folder = DataPath("game");
+            var list = new JsonArray();
+            foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Order())
+            {
+                string name = Path.GetRelativePath(folder, file).Replace('\\', '/');
+                using FileStream stream = File.OpenRead(file);
+                list.Add(new JsonObject
+                {
+                    ["name"] = name,
+                    ["url"] = baseUrl + "game/" + name,
+                    ["size"] = stream.Length,
+                    ["mtime"] = new DateTimeOffset(File.GetLastWriteTimeUtc(file)).ToUnixTimeSeconds(),
+                    ["hash"] = Convert.ToHexStringLower(MD5.HashData(stream))
+                });
+            }
+            return list;
         }
 
         /// <summary>

@@ -8,7 +8,8 @@ using static GameLauncherApi.LauncherApi;
 
 namespace QuareRel.Tests
 {
-    public class GameforgeClientTests : IClassFixture<ServerFixture>
+    [Collection("Server")]
+    public class GameforgeClientTests
     {
         private readonly ServerFixture server;
 

@@ -4,9 +4,15 @@ using System.Net;
 using System.Net.Sockets;
 using GameServer;
 using QuareRel.Properties;
+using Xunit;
 
 namespace QuareRel.Tests
 {
+    [CollectionDefinition("Server")]
+    public class ServerCollection : ICollectionFixture<ServerFixture>
+    {
+    }
+
     /// <summary>
     /// The stand-in server on a free loopback port, over its own copy of the data folder, with the
     /// launcher's settings pointed at it.

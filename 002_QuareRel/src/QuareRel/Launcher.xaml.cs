@@ -27,13 +27,15 @@ public partial class Launcher : Window
         _ServerStatus.ApplyLocalization();
         _Slider.ApplyLocalization();
         _UserTab.ApplyLocalization();
+        _DownloadStatus.ApplyLocalization();
         _LoginForm.ApplyLocalization();
         _LangForm.ApplyLocalization();
         _LauncherUpdate.ApplyLocalization();
     }
 
     /// <summary>
-    /// A failed read of the latest versions shows no update.
+    /// Offers the launcher's update, where one is due, then brings the game files up to date. A
+    /// failed read of the latest versions shows no update.
     /// </summary>
     private async void Window_Loaded(object sender, RoutedEventArgs e)
     {
@@ -43,6 +45,7 @@ public partial class Launcher : Window
             if (updateKind != 0) _LauncherUpdate.Show(updateKind);
         }
         catch { }
+        _DownloadStatus.UpdateGameFiles();
     }
 
     private void BtnWebsite_Click(object sender, RoutedEventArgs e)
