@@ -18,11 +18,11 @@ namespace Launcher.Updates
     {
         public class Progress
         {
-            public string FileName;
-            public long FileDownloaded;
-            public long FileSize;
-            public double BytesPerSecond;
-            public int TotalPercent;
+            public string FileName { get; set; }
+            public long FileDownloaded { get; set; }
+            public long FileSize { get; set; }
+            public double BytesPerSecond { get; set; }
+            public int TotalPercent { get; set; }
         }
 
         private static readonly HttpClient Http = new HttpClient();
