@@ -22,5 +22,12 @@ namespace QuareRel.Tests
                 AppState.CurrentPhase = LanguageChoice.enUS;
             }
         }
+
+        [Fact]
+        public void KnowsAKeysTextInAnyLanguageButNotAnotherKeys()
+        {
+            Assert.True(StringTable.IsAnyVariant("ServerStatusOnline", "Serveur en ligne"));
+            Assert.False(StringTable.IsAnyVariant("ServerStatusOnline", "Serveur hors ligne"));
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using QuareRel.Shared;
 
@@ -34,6 +35,14 @@ namespace Localization
         public static string PickVariant(string key)
         {
             return Texts.TryGetValue(key, out string[] texts) ? texts[(int)AppState.CurrentPhase] : key;
+        }
+
+        /// <summary>
+        /// Whether the text is the key's text in any of the languages.
+        /// </summary>
+        public static bool IsAnyVariant(string key, string text)
+        {
+            return Texts.TryGetValue(key, out string[] texts) && Array.IndexOf(texts, text) >= 0;
         }
     }
 }

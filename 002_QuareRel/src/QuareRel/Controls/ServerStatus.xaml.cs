@@ -26,14 +26,13 @@ namespace QuareRel.Controls
         /// </summary>
         public void ApplyLocalization()
         {
-            // The current state is read back from the displayed text. Only text containing
-            // "Checkup" or "Online" keeps those states, and anything else, including empty text,
-            // is shown as offline.
-            if (_StatusText.Text.Contains("Checkup"))
+            // The current state is read back from the displayed text in any language; anything
+            // else, including empty text, is shown as offline.
+            if (StringTable.IsAnyVariant("ServerStatusChecking", _StatusText.Text))
             {
                 _StatusText.Text = StringTable.PickVariant("ServerStatusChecking");
             }
-            else if (_StatusText.Text.Contains("Online"))
+            else if (StringTable.IsAnyVariant("ServerStatusOnline", _StatusText.Text))
             {
                 _StatusText.Text = StringTable.PickVariant("ServerStatusOnline");
             }

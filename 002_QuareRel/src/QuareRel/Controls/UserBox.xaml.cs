@@ -15,9 +15,9 @@ namespace QuareRel.Controls
 
         public void ApplyLocalization()
         {
-            // Blank text or the literal "Username" still counts as the placeholder; anything else
-            // is user input and is kept.
-            if (string.IsNullOrWhiteSpace(USERNAME.Text) || USERNAME.Text == "Username")
+            // Blank text or the placeholder in any language counts as the placeholder; anything
+            // else is user input and is kept.
+            if (string.IsNullOrWhiteSpace(USERNAME.Text) || StringTable.IsAnyVariant("Username", USERNAME.Text))
             {
                 USERNAME.Text = StringTable.PickVariant("Username");
             }
