@@ -11,6 +11,8 @@ namespace Launcher_Updater
     /// </summary>
     public partial class Updater : Window
     {
+        private Downloader2 downloader;
+
         public Updater()
         {
             InitializeComponent();
@@ -28,13 +30,13 @@ namespace Launcher_Updater
             TBProgress.Visibility = Visibility.Visible;
             TBWait.Visibility = Visibility.Hidden;
 
-            var downloader = new Downloader2(Statics.DownloadUrl);
+            downloader = new Downloader2(Statics.DownloadUrl);
             downloader.Start();
         }
 
         private void KillRunningLauncherSessions()
         {
-            var pProcess = new Process();
+            using var pProcess = new Process();
             pProcess.StartInfo.FileName = "taskkill.exe";
             pProcess.StartInfo.Arguments = "/im \"" + (Properties.Settings.Default.LauncherExePath ?? string.Empty).Replace("\"", string.Empty) + "\"";
             pProcess.StartInfo.RedirectStandardOutput = true;
@@ -52,6 +54,8 @@ namespace Launcher_Updater
 
         private void BtnCancel_Click(object sender, RoutedEventArgs e)
         {
+            if (downloader != null && downloader.Cancel())
+                return;
             App.Current.Shutdown();
         }
     }

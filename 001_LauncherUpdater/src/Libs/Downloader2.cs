@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows;
 using System.Windows.Threading;
 using System.ComponentModel;
@@ -24,6 +25,14 @@ namespace Launcher_Updater.Libs
         public void Start()
         {
             DownloadFile(FileUrl, UrlToFileName(FileUrl));
+        }
+
+        public bool Cancel()
+        {
+            if (client == null || !client.IsBusy)
+                return false;
+            client.CancelAsync();
+            return true;
         }
 
         private string UrlToFileName(string _url)
@@ -79,6 +88,7 @@ namespace Launcher_Updater.Libs
             {
                 if (e.Cancelled)
                 {
+                    File.Delete(UrlToFileName(FileUrl));
                     Statics.mainWindow.BtnCancel.IsEnabled = false;
                     Statics.mainWindow.BtnCancel.Content = "EXITING..";
                     await Task.Delay(2 * 1000);

@@ -55,11 +55,18 @@ namespace QuareRel.Overlays
             switch (this._eType)
             {
                 case 1:
-                    string url = await GameforgeClient.GetLatestLauncherVersionAsync();
+                    try
+                    {
+                        string url = await GameforgeClient.GetLatestLauncherVersionAsync();
 
-                    UpdateDownloader downloader = new(url);
+                        UpdateDownloader downloader = new(url);
 
-                    downloader.StartDownload();
+                        downloader.StartDownload();
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                    }
 
                 break;
                 case 2:
