@@ -1,4 +1,3 @@
-using I783sDJyjdcyxs9WX4J;
 using Localization;
 using QuareRel.Shared;
 using Xunit;

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using I783sDJyjdcyxs9WX4J;
 using Localization;
 using QuareRel.Shared;
 using Transitions;

@@ -1,4 +1,4 @@
-using I783sDJyjdcyxs9WX4J;
+using Localization;
 using QuareRel;
 
 namespace QuareRel.Shared;

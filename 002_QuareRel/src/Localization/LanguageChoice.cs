@@ -1,4 +1,4 @@
-namespace I783sDJyjdcyxs9WX4J
+namespace Localization
 {
     internal enum LanguageChoice
     {
