@@ -10,7 +10,7 @@ namespace QuareRel.Tests
         public void PicksTheChosenLanguageAndGivesBackAnUnknownKey()
         {
             Assert.Equal("Username", StringTable.PickVariant("Username"));
-            AppState.CurrentPhase = LanguageChoice.deDE;
+            AppState.CurrentLanguage = LanguageChoice.deDE;
             try
             {
                 Assert.Equal("Benutzername", StringTable.PickVariant("Username"));
@@ -18,7 +18,7 @@ namespace QuareRel.Tests
             }
             finally
             {
-                AppState.CurrentPhase = LanguageChoice.enUS;
+                AppState.CurrentLanguage = LanguageChoice.enUS;
             }
         }
 

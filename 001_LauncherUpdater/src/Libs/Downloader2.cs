@@ -12,7 +12,7 @@ namespace Launcher_Updater.Libs
 {
     class Downloader2
     {
-        public DateTime WstartTime { get; private set; }
+        public DateTime LastReportTime { get; private set; }
 
         private WebClient client = null;
         private string FileUrl;
@@ -44,7 +44,7 @@ namespace Launcher_Updater.Libs
         {
             try
             {
-                WstartTime = DateTime.Now;
+                LastReportTime = DateTime.Now;
 
                 client?.Dispose();
                 client = new WebClient();
@@ -70,9 +70,9 @@ namespace Launcher_Updater.Libs
             try
             {
                 // don't update too often (0.1s)
-                if ((DateTime.Now - WstartTime).TotalMilliseconds >= 100)
+                if ((DateTime.Now - LastReportTime).TotalMilliseconds >= 100)
                 {
-                    WstartTime = DateTime.Now;
+                    LastReportTime = DateTime.Now;
                     Statics.mainWindow.progressBar.Value = e.ProgressPercentage;
                 }
             }

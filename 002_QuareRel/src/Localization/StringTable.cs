@@ -34,7 +34,7 @@ namespace Localization
         /// </summary>
         public static string PickVariant(string key)
         {
-            return Texts.TryGetValue(key, out string[] texts) ? texts[(int)AppState.CurrentPhase] : key;
+            return Texts.TryGetValue(key, out string[] texts) ? texts[(int)AppState.CurrentLanguage] : key;
         }
 
         /// <summary>

@@ -50,11 +50,11 @@ namespace Launcher.Media
         {
             try
             {
-                string s = colour.Substring(1, 2);
-                string s2 = colour.Substring(3, 2);
-                string s3 = colour.Substring(5, 2);
-                string s4 = colour.Substring(7, 2);
-                Color color = Color.FromArgb(Convert.ToByte(s, 16), Convert.ToByte(s2, 16), Convert.ToByte(s3, 16), Convert.ToByte(s4, 16));
+                string alpha = colour.Substring(1, 2);
+                string red = colour.Substring(3, 2);
+                string green = colour.Substring(5, 2);
+                string blue = colour.Substring(7, 2);
+                Color color = Color.FromArgb(Convert.ToByte(alpha, 16), Convert.ToByte(red, 16), Convert.ToByte(green, 16), Convert.ToByte(blue, 16));
                 return new SolidColorBrush(color);
             }
             catch

@@ -17,7 +17,7 @@ public partial class Article : UserControl
         url = _url;
     }
 
-    private void OnLoaded(object e, RoutedEventArgs o)
+    private void OnLoaded(object sender, RoutedEventArgs e)
     {
         _Title.Text = title;
     }
@@ -25,7 +25,7 @@ public partial class Article : UserControl
     /// <summary>
     /// Opens only absolute http or https links; an empty or other URL is ignored.
     /// </summary>
-    private void OnRead(object e, RoutedEventArgs o)
+    private void OnRead(object sender, RoutedEventArgs e)
     {
         if (!Uri.TryCreate(url, UriKind.Absolute, out var uri) ||
             (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))

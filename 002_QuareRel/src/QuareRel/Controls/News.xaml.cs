@@ -17,7 +17,7 @@ public partial class News : UserControl
     /// exception from fetching or parsing adds one fallback article, and articles added before the
     /// failure stay.
     /// </summary>
-    private async void OnLoaded(object e, RoutedEventArgs o)
+    private async void OnLoaded(object sender, RoutedEventArgs e)
     {
         // Очистка всех имеющихся статей.
         SPArticles.Children.Clear();

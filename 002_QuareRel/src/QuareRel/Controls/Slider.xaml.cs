@@ -162,8 +162,8 @@ namespace QuareRel.Controls
                 double to = System.Windows.Media.VisualTreeHelper.GetOffset(SPSlides.Children[index]).X;
 
                 // Animar
-                DoubleAnimation animation_1 = new DoubleAnimation(from, to, new System.Windows.Duration(TimeSpan.FromMilliseconds(milliseconds)));
-                SVSlides.BeginAnimation(SmoothHScrollViewer.MyOffsetProperty, animation_1);
+                DoubleAnimation animation = new DoubleAnimation(from, to, new System.Windows.Duration(TimeSpan.FromMilliseconds(milliseconds)));
+                SVSlides.BeginAnimation(SmoothHScrollViewer.MyOffsetProperty, animation);
 
                 // Actualizar número de slide
                 SliderMin.Text = (currentSlide + 1).ToString();

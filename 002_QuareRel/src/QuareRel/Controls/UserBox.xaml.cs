@@ -23,7 +23,7 @@ namespace QuareRel.Controls
             }
         }
 
-        private void Username_GotFocus(object e, RoutedEventArgs o)
+        private void Username_GotFocus(object sender, RoutedEventArgs e)
         {
             if (USERNAME.Text == StringTable.PickVariant("Username"))
             {
@@ -31,7 +31,7 @@ namespace QuareRel.Controls
             }
         }
 
-        private void Username_LostFocus(object e, RoutedEventArgs o)
+        private void Username_LostFocus(object sender, RoutedEventArgs e)
         {
             // Whitespace-only input is treated as empty, so the placeholder comes back.
             if (string.IsNullOrEmpty(USERNAME.Text) || string.IsNullOrWhiteSpace(USERNAME.Text))

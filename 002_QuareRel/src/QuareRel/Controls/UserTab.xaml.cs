@@ -23,7 +23,7 @@ namespace QuareRel.Controls
             BtnLogin.Content = StringTable.PickVariant("Login");
         }
 
-        private void BtnLogin_Click(object e, RoutedEventArgs o)
+        private void BtnLogin_Click(object sender, RoutedEventArgs e)
         {
             AppState.MainLauncher._LoginForm.Show();
         }
@@ -44,7 +44,7 @@ namespace QuareRel.Controls
             SPNotLoggedIn.Visibility = Visibility.Visible;
         }
 
-        private void BtnLogout_Click(object e, RoutedEventArgs o)
+        private void BtnLogout_Click(object sender, RoutedEventArgs e)
         {
             GameforgeClient.DeleteStoredCredentials();
             GameforgeClient.ResetSession();

@@ -13,7 +13,7 @@ public class SmoothHScrollViewer : ScrollViewer
     /// </summary>
     public static readonly DependencyProperty MyOffsetProperty =
         DependencyProperty.Register("MyOffset", typeof(double), typeof(SmoothHScrollViewer),
-            new PropertyMetadata(onMyPropertyChanged));
+            new PropertyMetadata(OnMyOffsetChanged));
 
     public double MyOffset
     {
@@ -22,8 +22,8 @@ public class SmoothHScrollViewer : ScrollViewer
         set { ScrollToHorizontalOffset(value); }
     }
 
-    private static void onMyPropertyChanged(DependencyObject e, DependencyPropertyChangedEventArgs o)
+    private static void OnMyOffsetChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-        ((SmoothHScrollViewer)e).MyOffset = (double)o.NewValue;
+        ((SmoothHScrollViewer)d).MyOffset = (double)e.NewValue;
     }
 }

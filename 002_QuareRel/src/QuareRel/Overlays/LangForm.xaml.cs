@@ -34,15 +34,15 @@ namespace QuareRel.Overlays
         }
 
         /// <summary>
-        /// Each language handler stores the choice and its URL key before calling
+        /// Each language handler stores the choice and its code before calling
         /// ApplyLocalization, so the main launcher reads the new values.
         /// </summary>
-        private void btn_lang1_Click(object e, RoutedEventArgs o)
+        private void btn_lang1_Click(object sender, RoutedEventArgs e)
         {
-            // CurrentPhase and BaseUrl change together; BaseUrl gets the lowercase key paired with
-            // that choice.
-            AppState.CurrentPhase = LanguageChoice.enUS;
-            AppState.BaseUrl = "en_us";
+            // CurrentLanguage and LanguageCode change together; LanguageCode gets the lowercase key
+            // paired with that choice.
+            AppState.CurrentLanguage = LanguageChoice.enUS;
+            AppState.LanguageCode = "en_us";
 
             // Skipped when no main launcher is set; the choice is still stored.
             AppState.MainLauncher?.ApplyLocalization();
@@ -50,80 +50,80 @@ namespace QuareRel.Overlays
             this.Hide();
         }
 
-        private void btn_lang2_Click(object e, RoutedEventArgs o)
+        private void btn_lang2_Click(object sender, RoutedEventArgs e)
         {
-            AppState.CurrentPhase = LanguageChoice.zhTW;
-            AppState.BaseUrl = "zh_tw";
+            AppState.CurrentLanguage = LanguageChoice.zhTW;
+            AppState.LanguageCode = "zh_tw";
 
             AppState.MainLauncher?.ApplyLocalization();
 
             this.Hide();
         }
 
-        private void btn_lang3_Click(object e, RoutedEventArgs o)
+        private void btn_lang3_Click(object sender, RoutedEventArgs e)
         {
-            AppState.CurrentPhase = LanguageChoice.brPT;
-            AppState.BaseUrl = "br_pt";
+            AppState.CurrentLanguage = LanguageChoice.brPT;
+            AppState.LanguageCode = "br_pt";
 
             AppState.MainLauncher?.ApplyLocalization();
 
             this.Hide();
         }
 
-        private void btn_lang4_Click(object e, RoutedEventArgs o)
+        private void btn_lang4_Click(object sender, RoutedEventArgs e)
         {
-            AppState.CurrentPhase = LanguageChoice.it;
-            AppState.BaseUrl = "it";
+            AppState.CurrentLanguage = LanguageChoice.it;
+            AppState.LanguageCode = "it";
 
             AppState.MainLauncher?.ApplyLocalization();
 
             this.Hide();
         }
 
-        private void btn_lang5_Click(object e, RoutedEventArgs o)
+        private void btn_lang5_Click(object sender, RoutedEventArgs e)
         {
-            AppState.CurrentPhase = LanguageChoice.zhCN;
-            AppState.BaseUrl = "zh_cn";
+            AppState.CurrentLanguage = LanguageChoice.zhCN;
+            AppState.LanguageCode = "zh_cn";
 
             AppState.MainLauncher?.ApplyLocalization();
 
             this.Hide();
         }
 
-        private void btn_lang6_Click(object e, RoutedEventArgs o)
+        private void btn_lang6_Click(object sender, RoutedEventArgs e)
         {
-            AppState.CurrentPhase = LanguageChoice.jaJP;
-            AppState.BaseUrl = "ja_jp";
+            AppState.CurrentLanguage = LanguageChoice.jaJP;
+            AppState.LanguageCode = "ja_jp";
 
             AppState.MainLauncher?.ApplyLocalization();
 
             this.Hide();
         }
 
-        private void btn_lang7_Click(object e, RoutedEventArgs o)
+        private void btn_lang7_Click(object sender, RoutedEventArgs e)
         {
-            AppState.CurrentPhase = LanguageChoice.frFR;
-            AppState.BaseUrl = "fr_fr";
+            AppState.CurrentLanguage = LanguageChoice.frFR;
+            AppState.LanguageCode = "fr_fr";
 
             AppState.MainLauncher?.ApplyLocalization();
 
             this.Hide();
         }
 
-        private void btn_lang8_Click(object e, RoutedEventArgs o)
+        private void btn_lang8_Click(object sender, RoutedEventArgs e)
         {
-            AppState.CurrentPhase = LanguageChoice.esES;
-            AppState.BaseUrl = "es_es";
+            AppState.CurrentLanguage = LanguageChoice.esES;
+            AppState.LanguageCode = "es_es";
 
             AppState.MainLauncher?.ApplyLocalization();
 
             this.Hide();
         }
 
-        private void btn_lang9_Click(object e, RoutedEventArgs o)
+        private void btn_lang9_Click(object sender, RoutedEventArgs e)
         {
-            AppState.CurrentPhase = LanguageChoice.deDE;
-            AppState.BaseUrl = "de_de";
+            AppState.CurrentLanguage = LanguageChoice.deDE;
+            AppState.LanguageCode = "de_de";
 
             AppState.MainLauncher?.ApplyLocalization();
 
@@ -133,7 +133,7 @@ namespace QuareRel.Overlays
         /// <summary>
         /// Leaves the current language unchanged and fades out more slowly than Hide.
         /// </summary>
-        private void btn_cancel_Click(object e, RoutedEventArgs o)
+        private void btn_cancel_Click(object sender, RoutedEventArgs e)
         {
             ElementAnimator.FadeOut(this, 500);
         }

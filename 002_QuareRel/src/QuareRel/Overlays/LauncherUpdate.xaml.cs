@@ -17,7 +17,7 @@ namespace QuareRel.Overlays
         /// Update kind given to Show: 1 downloads a new launcher, 2 hands over to the updater. Any
         /// other value leaves the text unset and makes the update button do nothing.
         /// </summary>
-        private int _eType;
+        private int _updateKind;
 
         /// <summary>
         /// Seconds left in the countdown; StartExitDelay resets it to 3.
@@ -37,7 +37,7 @@ namespace QuareRel.Overlays
         {
             this.BtnLUpdate.Content = StringTable.PickVariant("update_launcher");
 
-            switch (this._eType)
+            switch (this._updateKind)
             {
                 case 1:
                     this.TBUpdateType.Text = StringTable.PickVariant("launcher_update_left");
@@ -50,9 +50,9 @@ namespace QuareRel.Overlays
             }
         }
 
-        private async void btn_update_click(object e, RoutedEventArgs o)
+        private async void btn_update_click(object sender, RoutedEventArgs e)
         {
-            switch (this._eType)
+            switch (this._updateKind)
             {
                 case 1:
                     try
@@ -94,14 +94,14 @@ namespace QuareRel.Overlays
 
         public void Show(int update_type)
         {
-            this._eType = update_type;
+            this._updateKind = update_type;
 
             // Resets the label and enabled state, since a countdown may have replaced the label
             // with the OK text.
             this.BtnLUpdate.Content = StringTable.PickVariant("update_launcher");
             this.BtnLUpdate.IsEnabled = true;
 
-            switch (this._eType)
+            switch (this._updateKind)
             {
                 case 1:
                     this.TBUpdateType.Text = StringTable.PickVariant("launcher_update_left");

@@ -72,7 +72,7 @@ namespace QuareRel.Overlays
                 if (await client.LoginAsync(UsernameCBOX.USERNAME.Text, PasswordCBOX.PASSWORD.Password))
                 {
                     AppState.MainLauncher._UserTab.LogIn(client.Username);
-                    AppState.CurrentUrl = client.Username;
+                    AppState.UserName = client.Username;
                     Hide();
                     client.StartRefreshTimer();
                 }

@@ -14,6 +14,6 @@ internal class AppState
     public static int RetryCount = default;
     public static string UserName = string.Empty;
     public static string StatusMessage = string.Empty;
-    public static string BaseUrl = Resources2.ResourceStrings.L2D8kyHLX4((-1527429972 << 4) ^ 1330925778);
-    public static LanguageChoice CurrentPhase = default;
+    public static string LanguageCode = Resources2.ResourceStrings.L2D8kyHLX4((-1527429972 << 4) ^ 1330925778);
+    public static LanguageChoice CurrentLanguage = default;
 }
