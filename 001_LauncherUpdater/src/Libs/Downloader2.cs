@@ -53,8 +53,7 @@ namespace Launcher_Updater.Libs
                 client.DownloadFileCompleted += new AsyncCompletedEventHandler(Completed);
                 client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(ProgressChanged);
                 // download the file
-                Uri URL = new Uri(urlAddress);
-                client.DownloadFileAsync(URL, destination);
+                client.DownloadFileAsync(new Uri(urlAddress), destination);
             }
             catch (Exception ex)
             {

@@ -13,8 +13,7 @@ namespace Launcher.Media
             if (uri != null && uriKind == UriKind.Absolute)
             {
                 if (!Uri.IsWellFormedUriString(uri, UriKind.Absolute)) return;
-                bool ExistUrl = await UrlExistsAsync(uri);
-                if (!ExistUrl) return;
+                if (!await UrlExistsAsync(uri)) return;
             }
             if (uri != null)
             {

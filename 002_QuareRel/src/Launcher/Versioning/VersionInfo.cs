@@ -12,9 +12,7 @@ namespace Launcher.Versioning
 
         public string GetFullVersion()
         {
-            string text = this.GetLeadingPart();
-            string text2 = this.GetTrailingPart();
-            return $"{text}{ResourceStrings.GetString(9702)}{text2}";
+            return $"{this.GetLeadingPart()}{ResourceStrings.GetString(9702)}{this.GetTrailingPart()}";
         }
 
         public string GetLeadingPart()

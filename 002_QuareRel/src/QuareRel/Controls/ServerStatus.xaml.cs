@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Media;
 using Newtonsoft.Json;
 using GameforgeAuth;
 using Launcher.Media;
@@ -61,7 +60,7 @@ namespace QuareRel.Controls
             // Mostrar estado de carga
             ImageHelper.LoadImageAsync(_StatusIcon, "/GardaRio Launcher;component/Resources/status_loading.png", UriKind.Relative);
             _StatusText.Text = StringTable.PickVariant("ServerStatusChecking");
-            _StatusText.Foreground = (Brush)ImageHelper.HexToBrush("#FFFFBF00");
+            _StatusText.Foreground = ImageHelper.HexToBrush("#FFFFBF00");
 
             // Animación de aparición
             ElementAnimator.FadeIn(this, 700);
@@ -115,7 +114,7 @@ namespace QuareRel.Controls
 
                 // Mensaje de texto y color de texto
                 _StatusText.Text = StringTable.PickVariant("ServerStatusOnline");
-                _StatusText.Foreground = (Brush)ImageHelper.HexToBrush("#FF32CD32");
+                _StatusText.Foreground = ImageHelper.HexToBrush("#FF32CD32");
 
                 // Ejecutar la animación
                 ElementAnimator.FadeIn(this, 700);
@@ -131,7 +130,7 @@ namespace QuareRel.Controls
 
                 // Mensaje de texto y color de texto
                 _StatusText.Text = StringTable.PickVariant("ServerStatusOffline");
-                _StatusText.Foreground = (Brush)ImageHelper.HexToBrush("#FFFF4040");
+                _StatusText.Foreground = ImageHelper.HexToBrush("#FFFF4040");
 
                 // Ejecutar la animación
                 ElementAnimator.FadeIn(this, 700);

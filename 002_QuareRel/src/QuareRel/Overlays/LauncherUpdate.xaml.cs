@@ -88,8 +88,6 @@ namespace QuareRel.Overlays
 
                 break;
             }
-
-            return;
         }
 
         public void Show(int update_type)
@@ -127,8 +125,6 @@ namespace QuareRel.Overlays
         private void btn_exit_gently_Click(object sender, RoutedEventArgs e)
         {
             Application.Current.Shutdown();
-
-            return;
         }
 
         public void StartExitDelay()
