@@ -5,12 +5,12 @@ namespace Launcher.Links
 {
     internal class ExternalLinks
     {
-        public static void OpenLink(int e)
+        public static void OpenLink(int link)
         {
             try
             {
                 // Numbers other than 1, 2 or 3 open nothing.
-                switch (e)
+                switch (link)
                 {
                     case 1:
                         Open(QuareRel.Properties.Settings.Default.UrlWebsite);

@@ -90,9 +90,9 @@ namespace QuareRel.Overlays
             }
         }
 
-        public void Show(int update_type)
+        public void Show(int updateKind)
         {
-            this._updateKind = update_type;
+            this._updateKind = updateKind;
 
             // Resets the label and enabled state, since a countdown may have replaced the label
             // with the OK text.
